@@ -12,8 +12,8 @@ using Xunit;
 namespace NtpSvSetting.Tests
 {
     /// <summary>
-    /// Runs fMain as the program does, against Mono's registry in a temporary folder and the ini
-    /// beside the running executable, answering its message boxes.
+    /// Runs fMain as the program does, against Mono's registry in a folder of the tests' own, made
+    /// anew at each run, and the ini beside the running executable, answering its message boxes.
     /// </summary>
     public class fMainTests : IDisposable
     {
