@@ -38,18 +38,12 @@ namespace System.ServiceProcess
         {
             get
             {
-                lock (statuses)
-                {
-                    ServiceControllerStatus status;
-                    return statuses.TryGetValue(mServiceName, out status) ? status : ServiceControllerStatus.Running;
-                }
+                ServiceControllerStatus status;
+                return statuses.TryGetValue(mServiceName, out status) ? status : ServiceControllerStatus.Running;
             }
             set
             {
-                lock (statuses)
-                {
-                    statuses[mServiceName] = value;
-                }
+                statuses[mServiceName] = value;
             }
         }
 

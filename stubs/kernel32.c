@@ -139,17 +139,16 @@ static void ini_find(const char *text, const char *section, const char *key, ini
 unsigned int GetPrivateProfileString(const char *app_name, const char *key_name, const char *default_value,
     char *buffer, unsigned int size, const char *file_name)
 {
-    char *text = read_file(file_name);
+    char *text;
     const char *source = default_value != NULL ? default_value : "";
-    size_t length;
+    size_t length = strlen(source);
     ini_place place;
 
     if (size == 0)
     {
-        free(text);
         return 0;
     }
-    length = strlen(source);
+    text = read_file(file_name);
     if (text != NULL)
     {
         ini_find(text, app_name, key_name, &place);
