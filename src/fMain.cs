@@ -347,10 +347,9 @@ namespace NtpSvSetting
                     RegSetInt(reg_config, key_name, val);
                 }
                 key_name = "MaxPosPhaseCorrection";
+                GetPrivateProfileString("Backup", key_name, "", sb, (uint)sb.Capacity, IniFilePath);
                 if (sb.Length != 0)
                 {
-                    // I/Fが逆なので再度取得
-                    GetPrivateProfileString("Backup", key_name, "", sb, (uint)sb.Capacity, IniFilePath);
                     if (!int.TryParse(sb.ToString(), out val))
                     {
                         val = 1800;

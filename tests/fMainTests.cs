@@ -285,6 +285,22 @@ namespace NtpSvSetting.Tests
         }
 
         [Theory]
+        [InlineData("MaxNegPhaseCorrection", "MaxPosPhaseCorrection")]
+        [InlineData("MaxPosPhaseCorrection", "MaxNegPhaseCorrection")]
+        public void InitRestoresEachRangeByItsOwnEntry(string saved, string missing)
+        {
+            Run(form =>
+            {
+                File.WriteAllLines(IniFilePath, new[] { "[Backup]", "Enabled=0", saved + "=600" });
+                SetRegValue(reg_config, missing, 5400);
+                Click(form, "btnInit");
+            });
+
+            Assert.Equal(600, RegValue(reg_config, saved));
+            Assert.Equal(5400, RegValue(reg_config, missing));
+        }
+
+        [Theory]
         [InlineData(DialogResult.No, true)]
         [InlineData(DialogResult.Yes, false)]
         public void InitWritesNothingWhenDeclinedOrWithoutBackup(DialogResult answer, bool keepIni)
