@@ -612,39 +612,39 @@ namespace NtpSvSetting
             #region 適用チェック
             #region レジストリ・時系列・最大正確時刻比率
             // 同期範囲「時」を数値(-1)に変換する
-            int timerange_hour1, timerange_min1, timerange_sec1, timerange_val1 = -1;
+            int val_hour, val_min, val_sec, timerange_val1 = -1;
             if (chkRange1.Checked == true)
             {
                 // 時、必須チェック
-                if (int.TryParse(txtRangeHour1.Text, out timerange_hour1) == false)
+                if (int.TryParse(txtRangeHour1.Text, out val_hour) == false)
                 {
                     message = "「時間」を正しく入力してください";
                     MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtRangeHour1.Focus();
                     return;
                 }
-                if (int.TryParse(txtRangeMin1.Text, out timerange_min1) == false)
+                if (int.TryParse(txtRangeMin1.Text, out val_min) == false)
                 {
                     // An empty or unparsable minute field becomes 60 so that the range check below
                     // rejects it with the minute message.
-                    timerange_min1 = 60;
+                    val_min = 60;
                 }
                 // 分チェック
-                if (timerange_min1 < 0 || timerange_min1 > 59)
+                if (val_min < 0 || val_min > 59)
                 {
                     message = "「分」を正しく入力してください";
                     MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtRangeMin1.Focus();
                     return;
                 }
-                if (int.TryParse(txtRangeSec1.Text, out timerange_sec1) == false)
+                if (int.TryParse(txtRangeSec1.Text, out val_sec) == false)
                 {
                     // An empty or unparsable second field becomes 60 for the same reason, so the
                     // seconds check rejects it.
-                    timerange_sec1 = 60;
+                    val_sec = 60;
                 }
                 // 秒チェック
-                if (timerange_sec1 < 0 || timerange_sec1 > 59)
+                if (val_sec < 0 || val_sec > 59)
                 {
                     message = "「秒」を正しく入力してください";
                     MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -653,7 +653,7 @@ namespace NtpSvSetting
                 }
 
                 // 時、分、秒、含め最小単位チェック
-                ConvHourMinSecToSec(timerange_hour1, timerange_min1, timerange_sec1, out timerange_val1);
+                ConvHourMinSecToSec(val_hour, val_min, val_sec, out timerange_val1);
                 // All fields at zero are rejected, so a checked range is always at least 1 second.
                 // Only an unchecked box produces -1.
                 if (timerange_val1 < 1)
@@ -669,38 +669,38 @@ namespace NtpSvSetting
             int timerange_val2 = -1;
             if (chkRange2.Checked == true)
             {
-                // The first range's variables are reused here. Its result is already stored in
-                // timerange_val1, so overwriting them is harmless.
-                if (int.TryParse(txtRangeHour2.Text, out timerange_hour1) == false)
+                // The hour, minute and second variables are reused here. The first range's result
+                // is already stored in timerange_val1, so overwriting them is harmless.
+                if (int.TryParse(txtRangeHour2.Text, out val_hour) == false)
                 {
                     message = "「時間」を正しく入力してください";
                     MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtRangeHour2.Focus();
                     return;
                 }
-                if (int.TryParse(txtRangeMin2.Text, out timerange_min1) == false)
+                if (int.TryParse(txtRangeMin2.Text, out val_min) == false)
                 {
-                    timerange_min1 = 60;
+                    val_min = 60;
                 }
-                if (timerange_min1 < 0 || timerange_min1 > 59)
+                if (val_min < 0 || val_min > 59)
                 {
                     message = "「分」を正しく入力してください";
                     MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtRangeMin2.Focus();
                     return;
                 }
-                if (int.TryParse(txtRangeSec2.Text, out timerange_sec1) == false)
+                if (int.TryParse(txtRangeSec2.Text, out val_sec) == false)
                 {
-                    timerange_sec1 = 60;
+                    val_sec = 60;
                 }
-                if (timerange_sec1 < 0 || timerange_sec1 > 59)
+                if (val_sec < 0 || val_sec > 59)
                 {
                     message = "「秒」を正しく入力してください";
                     MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtRangeSec2.Focus();
                     return;
                 }
-                ConvHourMinSecToSec(timerange_hour1, timerange_min1, timerange_sec1, out timerange_val2);
+                ConvHourMinSecToSec(val_hour, val_min, val_sec, out timerange_val2);
                 if (timerange_val2 < 1)
                 {
                     message = "「時」「分」「秒」を正しく入力してください";
@@ -715,31 +715,31 @@ namespace NtpSvSetting
             // 同期間隔
             int timerval_val = 0;
             // 時、必須チェック
-            if (int.TryParse(txtIntervalHour.Text, out timerange_hour1) == false)
+            if (int.TryParse(txtIntervalHour.Text, out val_hour) == false)
             {
                 message = "「時間」を正しく入力してください";
                 MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtIntervalHour.Focus();
                 return;
             }
-            if (int.TryParse(txtIntervalMin.Text, out timerange_min1) == false)
+            if (int.TryParse(txtIntervalMin.Text, out val_min) == false)
             {
-                timerange_min1 = 60;
+                val_min = 60;
             }
             // 分チェック
-            if (timerange_min1 < 0 || timerange_min1 > 59)
+            if (val_min < 0 || val_min > 59)
             {
                 message = "「分」を正しく入力してください";
                 MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtIntervalMin.Focus();
                 return;
             }
-            if (int.TryParse(txtIntervalSec.Text, out timerange_sec1) == false)
+            if (int.TryParse(txtIntervalSec.Text, out val_sec) == false)
             {
-                timerange_sec1 = 60;
+                val_sec = 60;
             }
             // 秒チェック
-            if (timerange_sec1 < 0 || timerange_sec1 > 59)
+            if (val_sec < 0 || val_sec > 59)
             {
                 message = "「秒」を正しく入力してください";
                 MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -748,7 +748,7 @@ namespace NtpSvSetting
             }
 
             // 時、分、秒、含め最小単位チェック
-            ConvHourMinSecToSec(timerange_hour1, timerange_min1, timerange_sec1, out timerval_val);
+            ConvHourMinSecToSec(val_hour, val_min, val_sec, out timerval_val);
             // The polling interval has no check box, so it must always be at least 1 second.
             if (timerval_val < 1)
             {
