@@ -713,7 +713,7 @@ namespace NtpSvSetting
 
             #region 時系列・NTPクライアント
             // 同期間隔
-            int timerval_val = 0;
+            int interval_val = 0;
             // 時、必須チェック
             if (int.TryParse(txtIntervalHour.Text, out val_hour) == false)
             {
@@ -748,9 +748,9 @@ namespace NtpSvSetting
             }
 
             // 時、分、秒、含め最小単位チェック
-            ConvHourMinSecToSec(val_hour, val_min, val_sec, out timerval_val);
+            ConvHourMinSecToSec(val_hour, val_min, val_sec, out interval_val);
             // The polling interval has no check box, so it must always be at least 1 second.
-            if (timerval_val < 1)
+            if (interval_val < 1)
             {
                 message = "「時」「分」「秒」を正しく入力してください";
                 MessageBox.Show(message, "適用チェック", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -799,7 +799,7 @@ namespace NtpSvSetting
             }
 
             // クライアント情報
-            ret = RegSetInt(reg_ntpclient, "SpecialPollInterval", timerval_val);
+            ret = RegSetInt(reg_ntpclient, "SpecialPollInterval", interval_val);
             if (ret == false)
             {
                 return;
