@@ -76,7 +76,7 @@ namespace NtpSvSetting
             // 状態に応じて文字列と動作を決定する・・・停止中：0,他：1
             txtNtpSvStatus.Text = (tmp_val == 0) ? "停止中" : "稼働中";
             // Any nonzero Enabled value counts as running.
-            radioStart.Checked = (tmp_val == 0) ? false : true;
+            radioStart.Checked = (tmp_val != 0);
             radioStop.Checked = !(radioStart.Checked);
             #endregion
             #region 同期範囲
